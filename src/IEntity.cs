@@ -1,0 +1,7 @@
+namespace BranchTest
+{
+    public interface IEntity
+    {
+        string Id { get; }
+    }
+}
