@@ -89,7 +89,7 @@ namespace BranchTest
         /// Escapes the three characters that the HTML-enabled labels would otherwise read as
         /// markup.
         /// </summary>
-        private static string Html(string s) { return (s ?? string.Empty).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"); }
+        internal static string Html(string s) { return (s ?? string.Empty).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"); }
 
         private string GroupText { get { return (cboTargetGroup.Text ?? string.Empty).Trim(); } }
         private string BranchText { get { return (cboTargetBranch.Text ?? string.Empty).Trim(); } }

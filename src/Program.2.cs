@@ -6,12 +6,8 @@ using DevExpress.XtraEditors;
 
 namespace BranchTest
 {
-    static class Program
+    static partial class Program
     {
-        /// <summary>Everything per-user the app keeps (skin).</summary>
-        public static readonly string SettingsFolder = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BranchSupport");
-
         private static string SkinFile => Path.Combine(SettingsFolder, "skin.txt");
 
         [STAThread]

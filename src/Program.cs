@@ -11,7 +11,7 @@ using DevExpress.XtraSplashScreen;
 
 namespace BranchTest
 {
-    internal static class Program
+    internal static partial class Program
     {
         // Where user preferences such as the grid layout live.
         public static string SettingsFolder
@@ -26,17 +26,6 @@ namespace BranchTest
                 Directory.CreateDirectory(folder);
                 return folder;
             }
-        }
-
-        [STAThread]
-        private static void Main()
-        {
-            DevExpress.Skins.SkinManager.EnableFormSkins();
-            UserLookAndFeel.Default.SetSkinStyle("WXI");
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-
-            Application.Run(new FrmMain());
         }
     }
 }
