@@ -167,7 +167,11 @@ namespace BranchTest
 
         async void bbiPasteScreenshot_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var image = DropImage(Clipboard.GetDataObject(), true);
+            // A copied image file is handed on as a file drop, which is what DropImage reads.
+            var data = Clipboard.ContainsFileDropList()
+                ? new DataObject(DataFormats.FileDrop, Clipboard.GetFileDropList().Cast<string>().ToArray())
+                : Clipboard.GetDataObject();
+            var image = DropImage(data, true);
             if (image == null)
             {
                 XtraMessageBox.Show(this, "There is no picture on the clipboard.\r\n\r\nCopy the screenshot with the ID first, then click From Screenshot or press Ctrl+Shift+V.",

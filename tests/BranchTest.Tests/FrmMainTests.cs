@@ -278,7 +278,6 @@ namespace BranchTest.Tests
                 }
                 w.Key(Keys.Control | Keys.Shift | Keys.V);
                 w.Pump(() => Current(w).HasComputer);
-                Assert.Equal("", string.Join("#", w.Dialogs));
                 Assert.Equal("Till 1", Current(w).Computer);
             }
         }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -12,11 +13,22 @@ using Xunit;
 
 namespace BranchTest.Tests
 {
+    sealed class ThreadContext : SynchronizationContext
+    {
+        readonly Control _control = new Control();
+
+        public ThreadContext() { _control.CreateControl(); }
+
+        public override void Post(SendOrPostCallback d, object state) { _control.BeginInvoke(d, state); }
+
+        public override void Send(SendOrPostCallback d, object state) { _control.Invoke(d, state); }
+    }
+
     sealed class MainWindow : IDisposable
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         readonly Queue<object> _answers = new Queue<object>();
-        readonly Timer _timer = new Timer { Interval = 20 };
+        readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 20 };
         public readonly List<string> Dialogs = new List<string>();
         public readonly string Folder;
         public FrmMain Form { get; private set; }
@@ -26,6 +38,10 @@ namespace BranchTest.Tests
         {
             Folder = folder ?? Path.Combine(Path.GetTempPath(), "branchtest-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
+            // The program's awaits come back to this thread, as under Application.Run (Mono's own
+            // context posts to the first thread that used it, and the tests run on several).
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new ThreadContext());
             _timer.Tick += (s, e) => AnswerDialog();
             _timer.Start();
             Answer(answers);
@@ -74,7 +90,7 @@ namespace BranchTest.Tests
         public void Pump(Func<bool> until = null)
         {
             var end = DateTime.Now.AddSeconds(until == null ? 0.2 : 20);
-            do { Application.DoEvents(); System.Threading.Thread.Sleep(5); }
+            do { Application.DoEvents(); Thread.Sleep(5); }
             while (DateTime.Now < end && (until == null || !until()));
         }
 

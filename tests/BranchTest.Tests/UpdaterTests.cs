@@ -12,11 +12,11 @@ namespace BranchTest.Tests
         // The UpdateUrl of the tests' config.
         const string Feed = "/tmp/branchtest-update/version.txt";
 
-        static string Setup(string content)
+        static string Setup(byte[] content)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Feed));
             string setup = Path.Combine(Path.GetDirectoryName(Feed), "setup.exe");
-            File.WriteAllText(setup, content);
+            File.WriteAllBytes(setup, content);
             using (var sha = SHA256.Create())
                 return BitConverter.ToString(sha.ComputeHash(File.ReadAllBytes(setup))).Replace("-", " ");
         }
@@ -24,19 +24,23 @@ namespace BranchTest.Tests
         [Fact]
         public void CheckForUpdatesDownloadsTheNewerSetupAndCloses()
         {
-            string sha = Setup("new version");
+            // Any managed program stands in for the installer, as Mono can start it here.
+            byte[] installer = File.ReadAllBytes(typeof(object).Assembly.Location);
+            string sha = Setup(installer);
             File.WriteAllText(Feed, "# feed\nversion=99.0\nsetup=setup.exe\nsha256=" + sha + "\nnotes=Faster\\nSafer\n");
             try
             {
                 using (var w = new MainWindow())
                 {
                     // the silent check at start found it too, and was told No
+                    w.Pump(() => w.Dialogs.Count == 1);
+                    w.Pump();
                     Assert.Contains("is available", w.Dialogs.Single());
                     w.Click("bbiCheckUpdates", System.Windows.Forms.DialogResult.Yes);
                     w.Pump(() => w.Form.IsDisposed);
                     Assert.True(w.Form.IsDisposed);
                     Assert.Contains("Faster" + Environment.NewLine + "Safer", w.Dialogs.Last());
-                    Assert.Equal("new version", File.ReadAllText(Path.Combine(Path.GetTempPath(), "BranchSupportUpdate", "BranchSupportSetup-99.0.exe")));
+                    Assert.Equal(installer, File.ReadAllBytes(Path.Combine(Path.GetTempPath(), "BranchSupportUpdate", "BranchSupportSetup-99.0.exe")));
                 }
             }
             finally { File.Delete(Feed); }
@@ -45,7 +49,7 @@ namespace BranchTest.Tests
         [Fact]
         public async Task SameVersionIsNoUpdateAndAWrongChecksumDeletesTheDownload()
         {
-            Setup("setup");
+            Setup(new byte[] { 1 });
             File.WriteAllText(Feed, "version=" + Updater.CurrentVersion + "\nsetup=setup.exe");
             try
             {
