@@ -74,7 +74,10 @@ namespace BranchTest.Tests
                 w.Get<ComboBoxEdit>("cboGroup").EditValue = "North";
                 w.Call("RegroupIfNeeded");
                 Assert.Equal("North", w.Get<GridView>("gvMain").GetFocusedRowCellValue(w.Get<GridColumn>("colGroup")));
-                Assert.Equal("Till 2", Current(w).Computer);
+                w.Key(Keys.Control | Keys.S);
+                w.Form.Close();
+                w.Start();
+                Assert.Equal("North/Leeds/0113 000/Till 2", string.Join("/", Rows(w).Select(r => r.Group + "/" + r.Branch + "/" + r.BranchTel + "/" + r.Computer)));
             }
         }
 
@@ -109,11 +112,21 @@ namespace BranchTest.Tests
         {
             using (var w = WithComputer())
             {
+                w.Click("bbiNewBranch", "York");
+                w.Click("bbiNewComputer", "PC");
+                w.Click("bbiDeleteBranch", DialogResult.Yes);
+                Assert.Equal("Leeds", w.Store.Branches.Single().Name);
                 w.Click("bbiDeleteComputer", DialogResult.No);
                 Assert.Single(w.Store.ComputersOf(Current(w).BranchItem));
                 w.Answer(DialogResult.Yes);
                 w.Call("gvMain_KeyDown", w.Get<GridView>("gvMain"), new KeyEventArgs(Keys.Delete));
                 Assert.False(Current(w).HasComputer);
+                // the grid's menu offers Delete Empty Branch on a branch with no computers
+                var gv = w.Get<GridView>("gvMain");
+                var point = Enumerable.Range(0, 400).Select(y => new Point(100, y)).First(p => gv.CalcHitInfo(p).InDataRow);
+                w.Call("gvMain_PopupMenuShowing", gv, new PopupMenuShowingEventArgs(gv.CalcHitInfo(point), GridMenuType.Row, point));
+                Assert.Equal(BarItemVisibility.Always, w.Get<BarItem>("bbiDeleteEmptyBranch").Visibility);
+                w.Get<PopupMenu>("popupGrid").Menu.Close();
                 w.Click("bbiDeleteEmptyBranch", DialogResult.Yes);
                 Assert.Empty(w.Store.Branches);
                 Assert.Empty(Rows(w));
@@ -222,6 +235,10 @@ namespace BranchTest.Tests
                 w.Call("txtAddress_ButtonClick", null, null);
                 w.Pump(() => label.Text.Contains("resolves"));
                 Assert.Contains("localhost resolves to <b>127.0.0.1</b>", label.Text);
+                w.Get<TextEdit>("txtAddress").EditValue = "no-such-host.invalid";
+                w.Call("txtAddress_ButtonClick", null, null);
+                w.Pump(() => label.Text.StartsWith("<color=#C62828>"));
+                Assert.StartsWith("<color=#C62828>", label.Text);
             }
             listener.Stop();
         }
@@ -232,7 +249,11 @@ namespace BranchTest.Tests
             using (var w = WithComputer())
             {
                 w.Click("bbiNewBranch", "York");
-                w.Get<GridView>("gvMain").FindFilterText = "leeds";
+                w.Click("bbiSetGroup", "North");
+                // groups sort by name with Other last
+                var gv = w.Get<GridView>("gvMain");
+                Assert.Equal("York", ((ComputerRow)gv.GetRow(gv.GetDataRowHandleByGroupRowHandle(-1))).Branch);
+                gv.FindFilterText = "leeds";
                 w.Pump();
                 Assert.Equal("1 computer", w.Status);
                 Assert.Single(Enumerable.Range(0, Rows(w).Count).Where(i => w.Get<GridView>("gvMain").GetRowHandle(i) >= 0));
