@@ -266,6 +266,8 @@ namespace DevExpress.XtraLayout
                         inner = new Rectangle(inner.X + w + 8, inner.Y, inner.Width - w - 8, inner.Height);
                     }
                 }
+                // A one-line label keeps at least its font's height, or Mono draws nothing.
+                if (cell.Control is LabelControl) inner.Height = Math.Max(inner.Height, cell.Control.Font.Height + 2);
                 cell.Control.Bounds = inner;
             }
         }

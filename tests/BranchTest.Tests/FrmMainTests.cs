@@ -300,6 +300,14 @@ namespace BranchTest.Tests
                 w.Key(Keys.Control | Keys.Shift | Keys.V);
                 w.Pump(() => Current(w).HasComputer);
                 Assert.Equal("Till 1", Current(w).Computer);
+
+                // a picture without an ID dropped on the grid says so
+                using (var bitmap = new Bitmap(200, 60)) { bitmap.Save(Path.Combine(w.Folder, "blank.png")); }
+                var drop = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(w.Folder, "blank.png") });
+                typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(w.Get<Control>("gridMain"), new object[] { new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+                w.Pump(() => w.Dialogs.Last().StartsWith("No TeamViewer or AnyDesk ID"));
+                Assert.StartsWith("No TeamViewer or AnyDesk ID could be read", w.Dialogs.Last());
             }
         }
 
