@@ -284,7 +284,10 @@ namespace BranchTest.Tests
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var online = new Branch { Address = "127.0.0.1", Port = ((IPEndPoint)listener.LocalEndpoint).Port };
-            var offline = new Branch { Address = "127.0.0.1" };
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            var offline = new Branch { Address = "127.0.0.1", Port = ((IPEndPoint)closed.LocalEndpoint).Port };
+            closed.Stop();
             var tested = new System.Collections.Concurrent.ConcurrentBag<Branch>();
 
             await BranchStore.TestAllAsync(new[] { online, offline }, tested.Add);
