@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -167,10 +168,12 @@ namespace BranchTest
 
         async void bbiPasteScreenshot_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // A copied image file is handed on as a file drop, which is what DropImage reads.
-            var data = Clipboard.ContainsFileDropList()
-                ? new DataObject(DataFormats.FileDrop, Clipboard.GetFileDropList().Cast<string>().ToArray())
-                : Clipboard.GetDataObject();
+            // Mono hands a copied file list over as a StringCollection, where DropImage reads a string[].
+            var data = Clipboard.GetDataObject();
+            if (data?.GetData(DataFormats.FileDrop) is StringCollection files)
+            {
+                data = new DataObject(DataFormats.FileDrop, files.Cast<string>().ToArray());
+            }
             var image = DropImage(data, true);
             if (image == null)
             {
