@@ -37,33 +37,27 @@ namespace BranchTest
         {
             var row = CurrentRow;
             if (row == null || !row.HasComputer) { return; }
-            string id = RemoteIds.Normalize(row.TeamViewerId);
-            if (id.Length == 0)
-            {
-                XtraMessageBox.Show(this, row.Computer + " has no TeamViewer ID.", AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
             string password = row.TeamViewerPassword;
-            StartRemote("TeamViewer", "-i " + id + (password.Length > 0 ? " --Password \"" + password + "\"" : string.Empty), null, row);
+            StartRemote("TeamViewer", row.TeamViewerId, id => "-i " + id + (password.Length > 0 ? " --Password \"" + password + "\"" : string.Empty), null, row);
         }
 
         void ConnectAnyDesk()
         {
             var row = CurrentRow;
             if (row == null || !row.HasComputer) { return; }
-            string id = RemoteIds.Normalize(row.AnyDeskId);
-            if (id.Length == 0)
-            {
-                XtraMessageBox.Show(this, row.Computer + " has no AnyDesk ID.", AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
             // AnyDesk reads the password from its standard input.
             string password = row.AnyDeskPassword;
-            StartRemote("AnyDesk", id + (password.Length > 0 ? " --with-password" : string.Empty), password.Length > 0 ? password : null, row);
+            StartRemote("AnyDesk", row.AnyDeskId, id => id + (password.Length > 0 ? " --with-password" : string.Empty), password.Length > 0 ? password : null, row);
         }
 
-        void StartRemote(string program, string arguments, string input, ComputerRow row)
+        void StartRemote(string program, string remoteId, Func<string, string> arguments, string input, ComputerRow row)
         {
+            string id = RemoteIds.Normalize(remoteId);
+            if (id.Length == 0)
+            {
+                XtraMessageBox.Show(this, row.Computer + " has no " + program + " ID.", AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             string exe = FindProgram(program);
             if (exe == null)
             {
@@ -73,7 +67,7 @@ namespace BranchTest
             }
             try
             {
-                var process = Process.Start(new ProcessStartInfo(exe, arguments) { UseShellExecute = false, RedirectStandardInput = input != null });
+                var process = Process.Start(new ProcessStartInfo(exe, arguments(id)) { UseShellExecute = false, RedirectStandardInput = input != null });
                 if (input != null)
                 {
                     process.StandardInput.WriteLine(input);

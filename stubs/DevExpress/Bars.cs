@@ -187,7 +187,6 @@ namespace DevExpress.XtraBars
         public int EditWidth { get; set; } = 100;
 
         /// <summary>The in-place editor of the last link built (for tests).</summary>
-        public BaseEdit Editor { get; private set; }
 
         public object EditValue
         {
@@ -207,7 +206,6 @@ namespace DevExpress.XtraBars
             editor.EditValue = EditValue;
             editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
             Changed += (s, e) => editor.EditValue = EditValue;
-            Editor = editor;
             var label = new Label { AutoSize = true, Text = Caption, Padding = new Padding(0, 6, 0, 0) };
             var panel = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = new Padding(3) };
             panel.Controls.Add(label);

@@ -185,7 +185,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        public int DataRowCount => dataOrder.Count;
         public bool FocusedRowModified => editor != null && editor.Text != editOrig;
 
         public override void BeginInit()
@@ -292,11 +291,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void RefreshData()
         {
             DataChanged(true, false);
-        }
-
-        public void RefreshRow(int rowHandle)
-        {
-            grid?.Invalidate();
         }
 
         private void Build(bool reread, bool reset)
@@ -436,11 +430,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return IsDataRow(focused) ? SnapValue(focused, column) : GetGroupRowValue(focused, column);
         }
 
-        public object GetGroupRowValue(int rowHandle)
-        {
-            return IsGroupRow(rowHandle) ? groupNodes[rowHandle].Value : null;
-        }
-
         public object GetGroupRowValue(int rowHandle, GridColumn column)
         {
             if (IsDataRow(rowHandle)) return SnapValue(rowHandle, column);
@@ -450,8 +439,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             return null;
         }
-
-        public int GetRowLevel(int rowHandle) { return IsGroupRow(rowHandle) ? groupNodes[rowHandle].Level : groups.Count; }
 
         public int GetChildRowHandle(int rowHandle, int childIndex)
         {
@@ -915,11 +902,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             pd.SetValue(row, value);
             grid?.Invalidate();
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
-        }
-
-        public void SetFocusedRowCellValue(GridColumn column, object value)
-        {
-            SetRowCellValue(focused, column, value);
         }
 
         public void AddNewRow()
