@@ -174,7 +174,7 @@ namespace BranchTest
                 notes.Add(Html(_source.Branch) + " will have no computers left (the branch itself stays).");
 
             // Notes are joined with HTML line breaks because lblHint renders HTML.
-            lblHint.Text = notes.Count == 0 ? "Ready to copy." : string.Join("<br>", notes);
+            lblHint.Text = notes.Count == 0 ? (_move ? "Ready to move." : "Ready to copy.") : string.Join("<br>", notes);
         }
 
         /// <summary>
