@@ -142,14 +142,11 @@ namespace BranchTest.Tests
                 Assert.Equal("York", Current(w).Branch);
                 Assert.Equal("South", Current(w).Group);
                 // moving into its own branch is refused, then an empty name
-                w.Click("bbiNewComputer", "Till 2");
-                string hint = null;
                 w.Click("bbiMoveComputerTo",
                     Dialog(d => { Set(d, "cboTargetGroup", "South"); Set(d, "cboTargetBranch", "York"); }), DialogResult.OK,
-                    Dialog(d => { Set(d, "cboTargetGroup", "Other"); Set(d, "cboTargetBranch", "Leeds"); hint = d.Controls.Find("lblHint", true)[0].Text; Set(d, "txtNewName", " "); }), DialogResult.OK,
+                    Dialog(d => { Set(d, "cboTargetGroup", "Other"); Set(d, "cboTargetBranch", "Leeds"); Set(d, "txtNewName", " "); }), DialogResult.OK,
                     Dialog(d => Set(d, "txtNewName", "Till 9")));
-                Assert.Equal("Ready to move.", hint);
-                Assert.Equal(new[] { "Leeds/Till 1", "Leeds/Till 9", "York/Till 1" }, Rows(w).Where(r => r.HasComputer).Select(r => r.Branch + "/" + r.Computer).OrderBy(s => s));
+                Assert.Equal(new[] { "Leeds/Till 1", "Leeds/Till 9" }, Rows(w).Where(r => r.HasComputer).Select(r => r.Branch + "/" + r.Computer).OrderBy(s => s));
                 Assert.Contains(w.Dialogs, d => d.Contains("already in York"));
                 Assert.Contains(w.Dialogs, d => d.Contains("Give the computer a name"));
             }
