@@ -129,7 +129,7 @@ namespace BranchTest
 				{
 					// A bitmap dragged as data, not as a file, is copied into a new Bitmap when
 					// load is true.
-					return load ? new System.Drawing.Bitmap((Image)data.GetData(DataFormats.Bitmap)) : new Bitmap(1, 1);
+					return load ? new Bitmap((Image)data.GetData(DataFormats.Bitmap)) : new Bitmap(1, 1);
 				}
 			}
 			catch (Exception) { }
@@ -436,7 +436,7 @@ namespace BranchTest
 				// && binds tighter than ||, so a row matches if its computer has the id or its
 				// branch has the id. For a branch id, the first row of that branch wins.
 				var row = ((List<ComputerRow>)bsRows.DataSource).FirstOrDefault(r => r.HasComputer && r.ComputerItem.Id == keepId || r.BranchItem.Id == keepId);
-				if (row != null) { BindRows(row.HasComputer ? (object)row.ComputerItem : (object)row.BranchItem); }
+				if (row != null) { BindRows(row.HasComputer ? (object)row.ComputerItem : row.BranchItem); }
 			}
 			ShowMessage("Reloaded from SQL Server");
 		}
@@ -547,7 +547,7 @@ namespace BranchTest
 			}
 		}
 
-		async void txtAddress_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+		async void txtAddress_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			// Null text counts as empty, and a blank host does nothing.
 			string host = (txtAddress.Text ?? string.Empty).Trim();
@@ -627,7 +627,7 @@ namespace BranchTest
 				// changed.
 				_store.MarkChanged(b);
 			}
-			BindRows(cur != null ? (cur.HasComputer ? (object)cur.ComputerItem : (object)cur.BranchItem) : null);
+			BindRows(cur != null ? (cur.HasComputer ? (object)cur.ComputerItem : cur.BranchItem) : null);
 			ShowMessage(branches.Count + (branches.Count == 1 ? " branch" : " branches") + " moved to " + group);
 		}
 
@@ -667,7 +667,7 @@ namespace BranchTest
 
 			var current = CurrentRow;   // CurrentRow may be null
 			// Rebinds to the same computer or branch, or to nothing when no row is focused.
-			BindRows(current == null ? (object)null : (current.HasComputer ? (object)current.ComputerItem : (object)current.BranchItem));
+			BindRows(current == null ? null : (current.HasComputer ? (object)current.ComputerItem : current.BranchItem));
 			ShowMessage("Group " + input + " created - press Save to keep it");
 		}
 	}

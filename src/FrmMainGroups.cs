@@ -96,9 +96,8 @@ namespace BranchTest
             pick.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             pick.Properties.Items.AddRange(groups);
             var def = (current != null && groups.Contains(current.Group, StringComparer.OrdinalIgnoreCase)) ? current.Group : groups[0];
-            var answer = XtraInputBox.Show(new XtraInputBoxArgs { Caption = "Delete Group", Prompt = "Which group do you want to delete?\r\n(Other can't be deleted.)", Editor = pick, DefaultResponse = def }) as string;
-            if (string.IsNullOrWhiteSpace(answer)) return;
-            var name = answer;
+            var name = XtraInputBox.Show(new XtraInputBoxArgs { Caption = "Delete Group", Prompt = "Which group do you want to delete?\r\n(Other can't be deleted.)", Editor = pick, DefaultResponse = def }) as string;
+            if (string.IsNullOrWhiteSpace(name)) return;
             // Sorted branch names, used only for the prompt, which lists at most 30 of them and
             // then ", ...".
             var inGroup = _store.Branches.Where(b => string.Equals((b.Group ?? string.Empty).Trim(), name, StringComparison.OrdinalIgnoreCase)).Select(b => b.Name).OrderBy(x => x).ToList();
