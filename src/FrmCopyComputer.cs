@@ -103,7 +103,7 @@ namespace BranchTest
         {
             // A branch with a blank or whitespace group is filed under "Other", and stored group
             // names are trimmed before the case-insensitive match.
-            return _store.Branches.Where(b => Cmp.Equals(string.IsNullOrWhiteSpace(b.Group) ? "Other" : b.Group.Trim(), group)).ToList();
+            return _store.Branches.Where(b => Cmp.Equals(string.IsNullOrWhiteSpace(b.Group) ? Branch.DefaultGroup : b.Group.Trim(), group)).ToList();
         }
 
         private Branch ExistingBranch(string group, string name)

@@ -146,7 +146,7 @@ namespace BranchTest
 
 			var cur = CurrentRow;
 			// The new branch takes the focused row's group, or "Other" when no row is focused.
-			var b = new Branch { Name = input.Trim(), Group = cur == null ? "Other" : cur.Group };
+			var b = new Branch { Name = input.Trim(), Group = cur == null ? Branch.DefaultGroup : cur.Group };
 			_store.Add(b);
 			// The new branch is handed to BindRows as the item to land on, then its tab opens with
 			// the phone box focused.

@@ -34,7 +34,7 @@ namespace BranchTest
         {
             // Other is left out because it is the group new branches are placed in, so it must
             // keep its name.
-            var groups = _store.GroupNames().Where(g => !string.Equals(g, "Other", StringComparison.OrdinalIgnoreCase)).ToList();
+            var groups = _store.GroupNames().Where(g => !string.Equals(g, Branch.DefaultGroup, StringComparison.OrdinalIgnoreCase)).ToList();
             if (groups.Count == 0)
             {
                 XtraMessageBox.Show(this, "There are no groups to rename yet. Other can't be renamed.", AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -85,7 +85,7 @@ namespace BranchTest
 
         private void bbiDeleteGroup_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var groups = _store.GroupNames().Where(g => !string.Equals(g, "Other", StringComparison.OrdinalIgnoreCase)).ToList();
+            var groups = _store.GroupNames().Where(g => !string.Equals(g, Branch.DefaultGroup, StringComparison.OrdinalIgnoreCase)).ToList();
             if (groups.Count == 0)
             {
                 XtraMessageBox.Show(this, "There are no groups to delete. Other can't be deleted.", AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -127,7 +127,7 @@ namespace BranchTest
                 ? "Group for " + targets[0].Name + ":"
                 : "Group for these " + targets.Count + " branches:" + "\r\n" + string.Join(", ", targets.Select(b => b.Name).OrderBy(x => x));
             // Without a focused row the dialog suggests Other.
-            var answer = XtraInputBox.Show(new XtraInputBoxArgs { Caption = "Set Group", Prompt = prompt, Editor = pick, DefaultResponse = current != null ? current.Group : "Other" }) as string;
+            var answer = XtraInputBox.Show(new XtraInputBoxArgs { Caption = "Set Group", Prompt = prompt, Editor = pick, DefaultResponse = current != null ? current.Group : Branch.DefaultGroup }) as string;
             if (string.IsNullOrWhiteSpace(answer)) return;
             // Reuses an existing group's spelling when the trimmed answer matches it ignoring
             // case; for example " north " moves the branches to North if that group exists,
